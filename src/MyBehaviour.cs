@@ -187,7 +187,7 @@ public class MyBehaviour : MonoBehaviour {
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            AndroidJavaObject info = GetPackageInfo();
+            using AndroidJavaObject info = GetPackageInfo();
             string versionName = info.Get<string>("versionName");
             return versionName;
         }
@@ -200,11 +200,12 @@ public class MyBehaviour : MonoBehaviour {
     /// </summary>
     private AndroidJavaObject GetPackageInfo()
     {
-        AndroidJavaClass jUnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        using AndroidJavaClass jUnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         // アプリケーションコンテキスト取得
-        AndroidJavaObject currentApplicationContext = jUnityPlayer.GetStatic<AndroidJavaObject>("currentActivity").Call<AndroidJavaObject>("getApplicationContext");
+        using AndroidJavaObject currentActivity = jUnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        using AndroidJavaObject currentApplicationContext = currentActivity.Call<AndroidJavaObject>("getApplicationContext");
         // パッケージマネージャー取得
-        AndroidJavaObject packageManager = currentApplicationContext.Call<AndroidJavaObject>("getPackageManager");
+        using AndroidJavaObject packageManager = currentApplicationContext.Call<AndroidJavaObject>("getPackageManager");
         // パッケージ情報取得
         AndroidJavaObject packageInfo = packageManager.Call<AndroidJavaObject>("getPackageInfo", currentApplicationContext.Call<string>("getPackageName"), packageManager.GetStatic<int>("GET_ACTIVITIES"));
         return packageInfo;

@@ -3,7 +3,7 @@
 using System;
 
 namespace UnityEngine {
-	public class AndroidJavaObject {
+	public class AndroidJavaObject : IDisposable {
 		object obj;
 		Type type;
 		internal AndroidJavaObject(object obj, Type type) {
@@ -13,6 +13,7 @@ namespace UnityEngine {
 		public T Call<T>(string methodName, params object[] args) => wrap<T>(type.GetMethod(methodName).Invoke(obj, args));
 		public T Get<T>(string fieldName) => wrap<T>(type.GetField(fieldName).GetValue(obj));
 		public T GetStatic<T>(string fieldName) => wrap<T>(type.GetField(fieldName).GetValue(null));
+		public void Dispose() { obj = null; type = null; }
 		static T wrap<T>(object o) {
 			if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject(o, o.GetType());
 			return (T)o;
