@@ -43,8 +43,7 @@ public class MyBehaviour : MonoBehaviour {
 	/// 360.
 	/// </summary>
 	public float P2TX(float _x){
-		float x = _x + 360;
-		return x;
+		return _x + 360;
 	}
 
 	/// <summary>
@@ -52,8 +51,7 @@ public class MyBehaviour : MonoBehaviour {
 	/// becomes 1280.
 	/// </summary>
 	public float P2TY(float _y){
-		float y = SCREEN_H - (_y + 640);
-		return y;
+		return SCREEN_H - (_y + 640);
 	}
 
 	/// <summary>
@@ -107,8 +105,7 @@ public class MyBehaviour : MonoBehaviour {
 
 	public Vector3 scale(GameObject obj){
 		Image image = obj.GetComponent<Image>();
-		Vector3 t = image.rectTransform.localScale;
-		return t;
+		return image.rectTransform.localScale;
 	}
 
 	/// <summary>
@@ -148,9 +145,7 @@ public class MyBehaviour : MonoBehaviour {
 	public Vector2 position(GameObject obj){
 		Image image = obj.GetComponent<Image>();
 		if(image) {
-			RectTransform transform = image.rectTransform;
-			Vector2 pos = transform.anchoredPosition;
-			return pos;
+			return image.rectTransform.anchoredPosition;
 		}
 		return Vector2.zero;
 	}
@@ -188,8 +183,7 @@ public class MyBehaviour : MonoBehaviour {
         if (Application.platform == RuntimePlatform.Android)
         {
             using AndroidJavaObject info = GetPackageInfo();
-            string versionName = info.Get<string>("versionName");
-            return versionName;
+            return info.Get<string>("versionName");
         }
 
         return "16";
@@ -207,8 +201,7 @@ public class MyBehaviour : MonoBehaviour {
         // パッケージマネージャー取得
         using AndroidJavaObject packageManager = currentApplicationContext.Call<AndroidJavaObject>("getPackageManager");
         // パッケージ情報取得
-        AndroidJavaObject packageInfo = packageManager.Call<AndroidJavaObject>("getPackageInfo", currentApplicationContext.Call<string>("getPackageName"), packageManager.GetStatic<int>("GET_ACTIVITIES"));
-        return packageInfo;
+        return packageManager.Call<AndroidJavaObject>("getPackageInfo", currentApplicationContext.Call<string>("getPackageName"), packageManager.GetStatic<int>("GET_ACTIVITIES"));
     }
 
 
