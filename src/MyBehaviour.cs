@@ -156,7 +156,6 @@ public class MyBehaviour : MonoBehaviour {
 	protected Transform GetTransformFromName(Transform t, string name = "") {
 		var transform = default(Transform);
 		var parent = t;
-		var n = 0;
 		if (parent.childCount > 0) {
 			// 子を調査
 			foreach (Transform c in parent) {
@@ -170,7 +169,6 @@ public class MyBehaviour : MonoBehaviour {
 		        return transform;
 		      }
 		    }
-		    n ++;
 		}
 		return transform;
 	}
